@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LoadLevel : MonoBehaviour {
+	/// <summary>
+	/// Loads the "learn" scene.
+	/// </summary>
+	public void Klick () {
+
+		Application.LoadLevel ("learn");
+	}
+}
