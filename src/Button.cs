@@ -69,15 +69,14 @@ public class Button : MonoBehaviour {
 			start.SetActive (false);
 			
 		}
-		// The new best is written before bestTime is updated, so the yellow line shows the old
-		// best.
 		if(meter <= 0 && timeElapsed > bestTime) {
+			beatBestTime = true;
 			string hexCode = beatBestTime ? "#FF0" : "#FFF";
-			scoreText.text = "TIME: " + FormatTime(timeElapsed) + "\n<color=" + hexCode + ">BEST: " + FormatTime(bestTime) + "</color>";
 			gamestarted = false;
 			beatBestTime = false;
 			bestTime = timeElapsed;
 			PlayerPrefs.SetFloat("BestTime", bestTime);
+			scoreText.text = "TIME: " + FormatTime(timeElapsed) + "\n<color=" + hexCode + ">BEST: " + FormatTime(bestTime) + "</color>";
 			StartCoroutine("Gg");
 		} else if(meter <= 0) {
 			

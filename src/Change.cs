@@ -14,11 +14,7 @@ public class Change : MonoBehaviour {
 
 	}
 
-	/// <summary>
-	/// Unity calls OnMouseDown with a capital O, so this lowercase method is only run if something
-	/// calls it by name.
-	/// </summary>
-	void onMouseDown () {
+	void OnMouseDown () {
 		
 		image.texture = mute;
 		

@@ -33,12 +33,10 @@ public class SecondTry2 : MonoBehaviour {
 		ChangeColor();
 		StopCoroutine("Sec");
 	}
-	/// <summary>
-	/// The meter never drains here, and no Sec wait is started, so the colour does not change on
-	/// its own.
-	/// </summary>
 	void Update () {
 		if (gamestarted) {
+			StartCoroutine("Sec");
+			meter -= 0.1f;
 			timeElapsed += Time.deltaTime;
 			scoreText.text = "TIME: " + FormatTime(timeElapsed);
 			if(meter > 80) {
@@ -62,13 +60,12 @@ public class SecondTry2 : MonoBehaviour {
 		gamestarted = false;
 		scoreText.text = "TIME: " + FormatTime(timeElapsed) + "\nBEST: " + FormatTime(bestTime);
 		if (timeElapsed > bestTime) {
-			// beatBestTime is never set to true, so the best line is always white, and it shows
-			// the old best before the update.
+			beatBestTime = true;
 			string hexCode = beatBestTime ? "#FF0" : "#FFF";
-			scoreText.text = "TIME: " + FormatTime(timeElapsed) + "\n<color=" + hexCode + ">BEST: " + FormatTime(bestTime) + "</color>";
 			beatBestTime = false;
 			bestTime = timeElapsed;
 			PlayerPrefs.SetFloat("BestTime", bestTime);
+			scoreText.text = "TIME: " + FormatTime(timeElapsed) + "\n<color=" + hexCode + ">BEST: " + FormatTime(bestTime) + "</color>";
 		} 
 
 	}

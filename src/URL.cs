@@ -15,8 +15,7 @@ public void VK () {
 	}
 	
 	public void Twitter () {
-		// The URL string begins with a space.
-		Application.OpenURL (" https://twitter.com/SampleDeveloper");
+		Application.OpenURL ("https://twitter.com/SampleDeveloper");
 		
 	}
 }
