@@ -22,6 +22,7 @@ public class Button : MonoBehaviour {
 	private bool beatBestTime;
 	public bool gamestarted;
 	public float SquirtTimes = 1f;
+	bool secRunning;
 	// Use this for initialization
 	void Start () {
 		meter = 50;
@@ -34,8 +35,10 @@ public class Button : MonoBehaviour {
 	}
 	IEnumerator Sec ()
 	{
+		secRunning = true;
 		yield return new WaitForSeconds(secondsDelay);
 		ChangeColor();
+		secRunning = false;
 		StopCoroutine("Sec");
 	}
 	IEnumerator Gg ()
@@ -49,27 +52,30 @@ public class Button : MonoBehaviour {
 	/// rate; at 60 fps that is 6 per second.
 	/// </summary>
 	void Update () {
-		// A tap while the circle is red stops the round here.
+		// A tap while the circle is red empties the meter, which ends the round below.
 		if(GetComponent <SpriteRenderer> ().color == Color.red && Input.anyKeyDown) {
-			gamestarted = false;
+			meter = 0;
 		}
 		if(bar.name == "Slider") {
 			bar.value = meter;
 		}
 		if(!gamestarted && Input.anyKeyDown){
 			gamestarted = true;
+			meter = 50;
+			timeElapsed = 0;
 		} 
 		if(gamestarted) {
 			timeElapsed += Time.deltaTime;
 			scoreText.text = "TIME: " + FormatTime(timeElapsed);
-			// Started again every frame while the round runs, so many Sec waits overlap and each
-			// one changes the colour when its delay ends.
-			StartCoroutine("Sec");
+			// One Sec wait at a time, so the colour holds for the delay chosen when it starts.
+			if(!secRunning) {
+				StartCoroutine("Sec");
+			}
 			meter -= 0.1f;
 			start.SetActive (false);
 			
 		}
-		if(meter <= 0 && timeElapsed > bestTime) {
+		if(gamestarted && meter <= 0 && timeElapsed > bestTime) {
 			beatBestTime = true;
 			string hexCode = beatBestTime ? "#FF0" : "#FFF";
 			gamestarted = false;
@@ -78,7 +84,7 @@ public class Button : MonoBehaviour {
 			PlayerPrefs.SetFloat("BestTime", bestTime);
 			scoreText.text = "TIME: " + FormatTime(timeElapsed) + "\n<color=" + hexCode + ">BEST: " + FormatTime(bestTime) + "</color>";
 			StartCoroutine("Gg");
-		} else if(meter <= 0) {
+		} else if(gamestarted && meter <= 0) {
 			
 			scoreText.text = "TIME: " + FormatTime(timeElapsed) + "\nBEST: " + FormatTime(bestTime);
 			gamestarted = false;

@@ -7,10 +7,11 @@ public class Door : MonoBehaviour {
 	public GameObject advert;
 
 	/// <summary>
-	/// Hides the banner, destroys the music object, then loads "1st menu".
+	/// Hides and destroys the banner, destroys the music object, then loads "1st menu".
 	/// </summary>
 	public void DoorClick() {
 		advert.GetComponent<Restart> ().Hide ();
+		advert.GetComponent<Restart> ().bannerView.Destroy ();
 		musicObject2 = GameObject.Find ("GameMusic");
 		Destroy (musicObject2);
 		Application.LoadLevel ("1st menu");

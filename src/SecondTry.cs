@@ -39,6 +39,7 @@ public class SecondTry : MonoBehaviour {
 	public bool  shown;
 	public InterstitialAd interstitial;
 	public long postscore;
+	bool secRunning;
 	// Use this for initialization
 	void Start () {
 		postbutton.SetActive (false);
@@ -59,19 +60,22 @@ public class SecondTry : MonoBehaviour {
 	}
 	IEnumerator Sec ()
 	{
+		secRunning = true;
 		yield return new WaitForSeconds(secondsDelay);
 		ChangeColor();
+		secRunning = false;
 		StopCoroutine("Sec");
 	}
 	/// <summary>
-	/// Frame-based like the other scripts: 0.1 meter per frame, with overlapping Sec waits started
-	/// every frame.
+	/// Frame-based like the other scripts: 0.1 meter per frame, with one Sec wait at a time.
 	/// </summary>
 	void Update () {
 		Debug.Log (postscore);
 		if (gamestarted) {
 			start.SetActive (false);
-			StartCoroutine("Sec");
+			if(!secRunning) {
+				StartCoroutine("Sec");
+			}
 			meter -= 0.1f;
 			timeElapsed += Time.deltaTime;
 			x.text = "x" + squirtTimes;
@@ -140,7 +144,6 @@ public class SecondTry : MonoBehaviour {
 		if (counter > 15) {
 			ShowInterstitial();
 			PlayerPrefs.DeleteKey("Counter");
-			interstitial.Destroy();
 		}
 		// Each achievement is reported only while signed in, as fully done (100), and again every
 		// round the threshold is met.
@@ -222,6 +225,10 @@ public class SecondTry : MonoBehaviour {
 				}
 			});
 		}
+	}
+	// The interstitial is released with the scene, not while it is still on screen.
+	void OnDestroy () {
+		interstitial.Destroy();
 	}
 	public void ShowInterstitial ()
 	{

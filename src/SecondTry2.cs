@@ -19,6 +19,7 @@ public class SecondTry2 : MonoBehaviour {
 	private bool beatBestTime;
 	public bool gamestarted;
 	public float SquirtTimes = 1f;
+	bool secRunning;
 	// Use this for initialization
 	void Start () {
 		gamestarted = true;
@@ -29,13 +30,17 @@ public class SecondTry2 : MonoBehaviour {
 	}
 	IEnumerator Sec ()
 	{
+		secRunning = true;
 		yield return new WaitForSeconds(secondsDelay);
 		ChangeColor();
+		secRunning = false;
 		StopCoroutine("Sec");
 	}
 	void Update () {
 		if (gamestarted) {
-			StartCoroutine("Sec");
+			if(!secRunning) {
+				StartCoroutine("Sec");
+			}
 			meter -= 0.1f;
 			timeElapsed += Time.deltaTime;
 			scoreText.text = "TIME: " + FormatTime(timeElapsed);

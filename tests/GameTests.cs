@@ -41,8 +41,17 @@ public class GameTests {
 		Assert.Equal (meter - 0.1f, round.meter, 4);
 		Assert.Equal ("TIME: 00:00", round.scoreText.text);
 		Engine.Run (2.5f);
-		Assert.NotEqual (Color.white, round.GetComponent<SpriteRenderer> ().color);
+		SpriteRenderer circle = round.GetComponent<SpriteRenderer> ();
+		Assert.NotEqual (Color.white, circle.color);
 		Assert.StartsWith ("<color=#FF0>TIME: 00:02", round.scoreText.text);
+		circle.color = Color.white;
+		while (circle.color == Color.white) {
+			Engine.Frame ();
+		}
+		circle.color = Color.white;
+		round.secondsDelay = 3;
+		Engine.Run (2.5f);
+		Assert.Equal (Color.white, circle.color);
 	}
 
 	[Fact]
@@ -101,8 +110,11 @@ public class GameTests {
 		Assert.Equal ("SCORE: 0\nBEST: 100", round.realScore.text);
 		Assert.Equal (100, PlayerPrefs.GetFloat ("BestTime"));
 		Assert.Equal (100, PlayerPrefs.GetFloat ("HighScore"));
-		Assert.Contains ("interstitial shown", output.ToString ());
+		Assert.EndsWith ("interstitial shown\n", output.ToString ());
 		Assert.Equal (0, PlayerPrefs.GetFloat ("Counter"));
+		GameObject.Find ("Door").GetComponent<Door> ().DoorClick ();
+		Engine.Frame ();
+		Assert.EndsWith ("interstitial destroyed\n", output.ToString ());
 	}
 
 	[Fact]
@@ -258,15 +270,29 @@ public class GameTests {
 		Engine.Frame ();
 		Assert.True (circle.gamestarted);
 		Assert.Null (GameObject.Find ("Start"));
+		SpriteRenderer sprite = circle.GetComponent<SpriteRenderer> ();
+		while (sprite.color == Color.white) {
+			Engine.Frame ();
+		}
+		sprite.color = Color.white;
+		circle.secondsDelay = 3;
+		Engine.Run (2.5f);
+		Assert.Equal (Color.white, sprite.color);
 		while (circle.gamestarted) {
 			Engine.Frame ();
 		}
-		Assert.Equal ("TIME: 00:08\n<color=#FF0>BEST: 00:08</color>", circle.scoreText.text);
 		Assert.True (PlayerPrefs.GetFloat ("BestTime") > 8);
 		Engine.Run (1.9f);
 		Assert.Null (GameObject.Find ("Start"));
 		Engine.Run (0.2f);
 		Assert.NotNull (GameObject.Find ("Start"));
+		Assert.Equal ("TIME: 00:08\n<color=#FF0>BEST: 00:08</color>", circle.scoreText.text);
+		Engine.Key ();
+		Engine.Frame ();
+		Assert.Equal (49.9f, circle.meter, 4);
+		sprite.color = Color.red;
+		Tap (circle.gameObject);
+		Assert.False (circle.gamestarted);
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 // Stand-in for the Unity player's frame loop, not the engine itself: it runs frames as Unity orders its
-// messages, and lets the example and the tests build a scene, tap an object and press a key.
+// messages, sends OnDestroy when a scene goes, and lets the example and the tests build a scene, tap an
+// object and press a key.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,6 +27,9 @@ namespace UnityEngine {
 		static float time;
 
 		public static void Load (string name) {
+			foreach (MonoBehaviour behaviour in Behaviours ()) {
+				Send (behaviour, "OnDestroy");
+			}
 			objects.Clear ();
 			routines.Clear ();
 			tapped = released = null;
