@@ -24,20 +24,20 @@ public class RandomText : MonoBehaviour {
 	void Start(){
 		button = GameObject.Find ("MainButton").GetComponent <SecondTry> ();
 	}
-	IEnumerator ColorR ()
+	IEnumerator TextWait ()
 	{
 		
 		yield return new WaitForSeconds(minutesDelay);
-		Randomdom();
-		StopCoroutine("ColorR");
+		ShowRandomText();
+		StopCoroutine("TextWait");
 	}
 	void Update () {
-		// Started every frame while the round runs, so Randomdom runs about every minutesDelay
+		// Started every frame while the round runs, so ShowRandomText runs about every minutesDelay
 		// seconds for each frame that started a wait.
 		if (button.gamestarted) {
-			StartCoroutine("ColorR");}
+			StartCoroutine("TextWait");}
 	}
-	void Randomdom() {
+	void ShowRandomText() {
 
 		// The result is 0 to 6, so text0 is never picked here.
 		ran2 = Random.Range (0, 7);

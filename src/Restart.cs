@@ -21,7 +21,7 @@ public class Restart : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-		RequestInterstitial ();
+		RequestBanner ();
 
 	}
 	public void Hide ()
@@ -46,7 +46,7 @@ public class Restart : MonoBehaviour {
 		Application.LoadLevel("main2");
 		StopCoroutine("GUIwait");
 	}
-	private void RequestInterstitial()
+	private void RequestBanner()
 	{
 		string adUnitId = "BANNER_AD_UNIT_ID";
 		
