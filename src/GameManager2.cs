@@ -41,7 +41,6 @@ public class GameManager2 : MonoBehaviour {
         bar.SetActive(true);
         text.SetActive(true);
         scoreText.SetActive(true);
-        scoreText.SetActive(true);
         anim.Play("CircleAnimation");
         anim2.Play("CSlideAnimation");
         anim3.Play("ScoreTextAnimation");
