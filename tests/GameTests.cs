@@ -26,6 +26,17 @@ public class GameTests {
 		Engine.Tap (target);
 		Engine.Frame ();
 	}
+	// After the next colour change, a 3 s delay set for the next wait holds the colour for 2.5 s.
+	static void AssertColourHolds (SpriteRenderer circle, Action<float> setDelay) {
+		circle.color = Color.white;
+		while (circle.color == Color.white) {
+			Engine.Frame ();
+		}
+		circle.color = Color.white;
+		setDelay (3);
+		Engine.Run (2.5f);
+		Assert.Equal (Color.white, circle.color);
+	}
 	static SecondTry PlayMain2 () {
 		Engine.Load ("main2");
 		Engine.Run (1.1f);
@@ -44,14 +55,7 @@ public class GameTests {
 		SpriteRenderer circle = round.GetComponent<SpriteRenderer> ();
 		Assert.NotEqual (Color.white, circle.color);
 		Assert.StartsWith ("<color=#FF0>TIME: 00:02", round.scoreText.text);
-		circle.color = Color.white;
-		while (circle.color == Color.white) {
-			Engine.Frame ();
-		}
-		circle.color = Color.white;
-		round.secondsDelay = 3;
-		Engine.Run (2.5f);
-		Assert.Equal (Color.white, circle.color);
+		AssertColourHolds (circle, delay => round.secondsDelay = delay);
 	}
 
 	[Fact]
@@ -271,13 +275,7 @@ public class GameTests {
 		Assert.True (circle.gamestarted);
 		Assert.Null (GameObject.Find ("Start"));
 		SpriteRenderer sprite = circle.GetComponent<SpriteRenderer> ();
-		while (sprite.color == Color.white) {
-			Engine.Frame ();
-		}
-		sprite.color = Color.white;
-		circle.secondsDelay = 3;
-		Engine.Run (2.5f);
-		Assert.Equal (Color.white, sprite.color);
+		AssertColourHolds (sprite, delay => circle.secondsDelay = delay);
 		while (circle.gamestarted) {
 			Engine.Frame ();
 		}
